@@ -11,14 +11,14 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using System.Resources;
-using XRite.Localization;
+using AlraLio.Localization;
 
 namespace ProfileLibraryMPL
 {
-	public class DlgProfileAdvancedOptions : XRite.UI.Scalable.Form.DlgTemplate, ProfileLibraryMPL.IProfileAdvancedOptions
+	public class DlgProfileAdvancedOptions : AlraLio.UI.Scalable.Form.DlgTemplate, ProfileLibraryMPL.IProfileAdvancedOptions
 	{
-		private XRite.UI.Scalable.Control.ScalableTabbedPanel scalableTabbedPanel1;
-		private XRite.UI.Scalable.Control.BtnMediumWidth m_btnAdvancedOptionsOK;
+		private AlraLio.UI.Scalable.Control.ScalableTabbedPanel scalableTabbedPanel1;
+		private AlraLio.UI.Scalable.Control.BtnMediumWidth m_btnAdvancedOptionsOK;
 
 		/// <summary>
 		/// Required designer variable.
@@ -36,8 +36,8 @@ namespace ProfileLibraryMPL
 			// m_btnAdvancedOptionsOK, which are created there.
 			SetPanels();
 
-			XRite.Help.UI.HelpEvent pHelpEvent = ATSIICore.Help.HelpHelper.CreateHelpEventWithOutApplicationName(GetType(), this, "JobTypeEditor\\JTE_Editor_Profile_Advanced.htm");
-			eOnHelpEvent += new XRite.UI.Scalable.Form.DlgTemplate.OnHelpEvent(pHelpEvent.DisplayHelpDialog);
+			AlraLio.Help.UI.HelpEvent pHelpEvent = ATSIICore.Help.HelpHelper.CreateHelpEventWithOutApplicationName(GetType(), this, "JobTypeEditor\\JTE_Editor_Profile_Advanced.htm");
+			eOnHelpEvent += new AlraLio.UI.Scalable.Form.DlgTemplate.OnHelpEvent(pHelpEvent.DisplayHelpDialog);
 
 		}
 
@@ -93,8 +93,8 @@ namespace ProfileLibraryMPL
 		private void InitializeComponent()
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(DlgProfileAdvancedOptions));
-			this.scalableTabbedPanel1 = new XRite.UI.Scalable.Control.ScalableTabbedPanel();
-			this.m_btnAdvancedOptionsOK = new XRite.UI.Scalable.Control.BtnMediumWidth();
+			this.scalableTabbedPanel1 = new AlraLio.UI.Scalable.Control.ScalableTabbedPanel();
+			this.m_btnAdvancedOptionsOK = new AlraLio.UI.Scalable.Control.BtnMediumWidth();
 			this.SuspendLayout();
 			// 
 			// m_lblClose
@@ -158,9 +158,9 @@ namespace ProfileLibraryMPL
 			this.m_btnAdvancedOptionsOK.TextXOffset = ((int)(resources.GetObject("m_btnAdvancedOptionsOK.TextXOffset")));
 			this.m_btnAdvancedOptionsOK.TransparentColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(0)), ((System.Byte)(0)));
 			this.m_btnAdvancedOptionsOK.Visible = ((bool)(resources.GetObject("m_btnAdvancedOptionsOK.Visible")));
-			this.m_btnAdvancedOptionsOK.XRiteFontSize = XRite.UI.EFontSize.Medium;
-			this.m_btnAdvancedOptionsOK.XRiteFontStyle = XRite.UI.EFontStyle.Regular;
-			this.m_btnAdvancedOptionsOK.XRiteFontType = XRite.UI.EFontType.System;
+			this.m_btnAdvancedOptionsOK.AlraLioFontSize = AlraLio.UI.EFontSize.eMedium;
+			this.m_btnAdvancedOptionsOK.AlraLioFontStyle = AlraLio.UI.EFontStyle.eRegular;
+			this.m_btnAdvancedOptionsOK.AlraLioFontType = AlraLio.UI.EFontType.eSystem;
 			this.m_btnAdvancedOptionsOK.Click += new System.EventHandler(this.m_btnAdvancedOptionsOK_Click);
 			// 
 			// DlgProfileAdvancedOptions

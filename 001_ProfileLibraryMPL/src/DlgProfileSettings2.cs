@@ -10,17 +10,17 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using XRite.UI;
-using XRite.UI.Scalable.Control;
+using AlraLio.UI;
+using AlraLio.UI.Scalable.Control;
 
 namespace ProfileLibraryMPL
 {
-    public class DlgProfileSettings2 : XRite.UI.Scalable.Form.DlgTemplate
+    public class DlgProfileSettings2 : AlraLio.UI.Scalable.Form.DlgTemplate
     {
-        private XRite.UI.Scalable.Control.BtnMediumWidth btnMediumWidth2;
-        private XRite.UI.BtnLargeWidth m_btnAdvancedOptions;
-        private XRite.UI.Scalable.Control.BtnMediumWidth m_btnSaveProfileSetttings;
-        private XRite.UI.Scalable.Control.ScalableTabbedPanel scalableTabbedPanel1;
+        private AlraLio.UI.Scalable.Control.BtnMediumWidth btnMediumWidth2;
+        private AlraLio.UI.BtnLargeWidth m_btnAdvancedOptions;
+        private AlraLio.UI.Scalable.Control.BtnMediumWidth m_btnSaveProfileSetttings;
+        private AlraLio.UI.Scalable.Control.ScalableTabbedPanel scalableTabbedPanel1;
         /// <summary>
         /// Nothing in this class assigns this field, so it stays null and Dispose skips it.
         /// </summary>
@@ -41,7 +41,7 @@ namespace ProfileLibraryMPL
             InitDialog();
             // The help page path is given without an application name, and the dialog's help event
             // is routed to the created help event's DisplayHelpDialog.
-            XRite.Help.UI.HelpEvent helpEv = ATSIICore.Help.HelpHelper.CreateHelpEventWithOutApplicationName(this.GetType(), this, "JobTypeEditor\\JTE_Editor_Profile_Settings.htm");
+            AlraLio.Help.UI.HelpEvent helpEv = ATSIICore.Help.HelpHelper.CreateHelpEventWithOutApplicationName(this.GetType(), this, "JobTypeEditor\\JTE_Editor_Profile_Settings.htm");
             this.eOnHelpEvent += new OnHelpEvent(helpEv.DisplayHelpDialog);
         }
 
@@ -101,10 +101,10 @@ namespace ProfileLibraryMPL
         private void InitializeComponent()
         {
             System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(DlgProfileSettings2));
-            this.m_btnSaveProfileSetttings = new XRite.UI.Scalable.Control.BtnMediumWidth();
-            this.btnMediumWidth2 = new XRite.UI.Scalable.Control.BtnMediumWidth();
-            this.m_btnAdvancedOptions = new XRite.UI.BtnLargeWidth();
-            this.scalableTabbedPanel1 = new XRite.UI.Scalable.Control.ScalableTabbedPanel();
+            this.m_btnSaveProfileSetttings = new AlraLio.UI.Scalable.Control.BtnMediumWidth();
+            this.btnMediumWidth2 = new AlraLio.UI.Scalable.Control.BtnMediumWidth();
+            this.m_btnAdvancedOptions = new AlraLio.UI.BtnLargeWidth();
+            this.scalableTabbedPanel1 = new AlraLio.UI.Scalable.Control.ScalableTabbedPanel();
             this.SuspendLayout(); 
             //
             // m_lblClose
@@ -143,9 +143,9 @@ namespace ProfileLibraryMPL
             this.m_btnSaveProfileSetttings.TextXOffset = ((int)(resources.GetObject("m_btnSaveProfileSetttings.TextXOffset")));
             this.m_btnSaveProfileSetttings.TransparentColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnSaveProfileSetttings.Visible = ((bool)(resources.GetObject("m_btnSaveProfileSetttings.Visible")));
-            this.m_btnSaveProfileSetttings.XRiteFontSize = XRite.UI.EFontSize.exLarge;
-            this.m_btnSaveProfileSetttings.XRiteFontStyle = XRite.UI.EFontStyle.Normal;
-            this.m_btnSaveProfileSetttings.XRiteFontType = XRite.UI.EFontType.SansSerif;
+            this.m_btnSaveProfileSetttings.AlraLioFontSize = AlraLio.UI.EFontSize.eExtraLarge;
+            this.m_btnSaveProfileSetttings.AlraLioFontStyle = AlraLio.UI.EFontStyle.eRegular;
+            this.m_btnSaveProfileSetttings.AlraLioFontType = AlraLio.UI.EFontType.eSansSerif;
             this.m_btnSaveProfileSetttings.Click += new EventHandler(this.m_btnSaveProfileSetttings_Click);
             //
             // btnMediumWidth2
@@ -174,9 +174,9 @@ namespace ProfileLibraryMPL
             this.btnMediumWidth2.TextXOffset = ((int)(resources.GetObject("btnMediumWidth2.TextXOffset")));
             this.btnMediumWidth2.TransparentColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.btnMediumWidth2.Visible = ((bool)(resources.GetObject("btnMediumWidth2.Visible")));
-            this.btnMediumWidth2.XRiteFontSize = XRite.UI.EFontSize.exLarge;
-            this.btnMediumWidth2.XRiteFontStyle = XRite.UI.EFontStyle.Normal;
-            this.btnMediumWidth2.XRiteFontType = XRite.UI.EFontType.SansSerif;
+            this.btnMediumWidth2.AlraLioFontSize = AlraLio.UI.EFontSize.eExtraLarge;
+            this.btnMediumWidth2.AlraLioFontStyle = AlraLio.UI.EFontStyle.eRegular;
+            this.btnMediumWidth2.AlraLioFontType = AlraLio.UI.EFontType.eSansSerif;
             //
             // m_btnAdvancedOptions
             // 
@@ -204,9 +204,9 @@ namespace ProfileLibraryMPL
             this.m_btnAdvancedOptions.TextXOffset = ((int)(resources.GetObject("m_btnAdvancedOptions.TextXOffset")));
             this.m_btnAdvancedOptions.TransparentColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnAdvancedOptions.Visible = ((bool)(resources.GetObject("m_btnAdvancedOptions.Visible")));
-            this.m_btnAdvancedOptions.XRiteFontSize = XRite.UI.EFontSize.exLarge;
-            this.m_btnAdvancedOptions.XRiteFontStyle = XRite.UI.EFontStyle.Normal;
-            this.m_btnAdvancedOptions.XRiteFontType = XRite.UI.EFontType.SansSerif;
+            this.m_btnAdvancedOptions.AlraLioFontSize = AlraLio.UI.EFontSize.eExtraLarge;
+            this.m_btnAdvancedOptions.AlraLioFontStyle = AlraLio.UI.EFontStyle.eRegular;
+            this.m_btnAdvancedOptions.AlraLioFontType = AlraLio.UI.EFontType.eSansSerif;
             this.m_btnAdvancedOptions.Click += new EventHandler(this.m_btnAdvancedOptions_Click);
             //
             // scalableTabbedPanel1
