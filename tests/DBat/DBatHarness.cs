@@ -15,6 +15,7 @@ using ATSIICore.Backup;
 using ATSIICore.Database.AutoArchive;
 using ATSIICore.Database.Version;
 using ATSIICore.Help;
+using ATSIICore.PrintLegacyConnection;
 using DBat;
 using DBat.AutoArchive;
 

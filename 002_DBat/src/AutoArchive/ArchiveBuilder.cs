@@ -3,6 +3,7 @@
  * are, presses Archive, and the dialog shows how many jobs went into which archive file.
  */
 using System;
+using AlraLio.Utility.Localization;
 using System.Drawing;
 using System.Windows.Forms;
 using ATSIICore.Database.AutoArchive;

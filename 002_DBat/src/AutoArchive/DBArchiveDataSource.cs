@@ -4,6 +4,7 @@
  * it and deletes the copied jobs from the job database.
  */
 using System;
+using ATSIICore.PrintLegacyConnection;
 using System.Data.SqlClient;
 
 namespace ATSIICore.Database.AutoArchive

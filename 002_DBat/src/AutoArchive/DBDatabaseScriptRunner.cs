@@ -6,7 +6,7 @@ using System;
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 
-namespace ATSIICore.Database.AutoArchive
+namespace ATSIICore.PrintLegacyConnection
 {
     public class DBDatabaseScriptRunner
     {

@@ -3,7 +3,7 @@
  */
 using AlraLio.Localization;
 
-namespace DBat
+namespace AlraLio.Utility.Localization
 {
     public class ResourceBundleDBat : ResourceBundle
     {

@@ -5,6 +5,7 @@
  * Progress is reported through ProgressChanged.
  */
 using System;
+using AlraLio.Utility.Localization;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Globalization;

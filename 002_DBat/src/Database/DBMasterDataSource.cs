@@ -6,7 +6,7 @@ using System;
 using System.Collections;
 using System.Data.SqlClient;
 
-namespace AlraLio.Utility.DB
+namespace ATSIICore.Connection
 {
     public class DBMasterDataSource
     {

@@ -22,7 +22,7 @@ namespace DatabaseAdmin
 
         public ArrayList GetSQLServersOnRemoteComputer(String strServerName)
         {
-            m_pcModel.SetPercentComplete(String.Format(DBat.ResourceBundleDBat.GetResourceBundle().GetString(
+            m_pcModel.SetPercentComplete(String.Format(AlraLio.Utility.Localization.ResourceBundleDBat.GetResourceBundle().GetString(
                 "Searching server [{0}] for database instances."), strServerName), 0);
             ArrayList services = new ArrayList();
             foreach (Dictionary<String, String> instance in SqlBrowserClient.AskHost(strServerName, BROWSER_TIMEOUT_MS))
@@ -35,7 +35,7 @@ namespace DatabaseAdmin
         /// </summary>
         public ArrayList GetNTUsersOnRemoteComputer(String strServerName)
         {
-            m_pcModel.SetPercentComplete(String.Format(DBat.ResourceBundleDBat.GetResourceBundle().GetString(
+            m_pcModel.SetPercentComplete(String.Format(AlraLio.Utility.Localization.ResourceBundleDBat.GetResourceBundle().GetString(
                 "Reading the user accounts of [{0}]."), strServerName), 0);
             return new ArrayList(WindowsAccounts.ComputerAccounts.GetUserAccounts(strServerName));
         }

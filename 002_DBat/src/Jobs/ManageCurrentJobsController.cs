@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using AlraLio.DataTransfer;
 using ATSIICore.JobList;
 using DBat;
+using GenericGUI;
 
 namespace ATSIICore.Jobs
 {

@@ -3,10 +3,12 @@
  * view, and the eStartEvent/eEndEvent bracket around each use of the job connection.
  */
 using System;
+using AlraLio.Utility.Localization;
 using ATSIICore.JobList;
+using ATSIICore.Jobs;
 using DBat;
 
-namespace ATSIICore.Jobs
+namespace GenericGUI
 {
     public abstract class ManageJobsControllerBase
     {

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using ATSIICore.JobList;
 using DBat;
+using GenericGUI;
 
 namespace ATSIICore.Jobs
 {

@@ -5,6 +5,7 @@
  * the main form is locked while they work.
  */
 using System;
+using AlraLio.Utility.Localization;
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -3,6 +3,7 @@
  * the password has changed.
  */
 using System;
+using AlraLio.Utility.Localization;
 using System.Windows.Forms;
 using DBat;
 
@@ -39,7 +40,7 @@ namespace Password
     }
 }
 
-namespace ATSIICore.Password
+namespace ATSIICore.GenericGUI
 {
     public class DlgChangedPassword : Form
     {

@@ -4,17 +4,17 @@
  */
 using System;
 using System.IO;
+using AlraLio.Utility.Logging;
 
 namespace ATSIICore.Diagnostics
 {
     public static class ATSIIScanLogger
     {
-        private static StreamWriter s_writer;
+        private static LogFile s_writer;
 
         public static void TurnOnLogger(String directory, String applicationName)
         {
-            s_writer = new StreamWriter(Path.Combine(directory, applicationName + ".log"), true);
-            s_writer.AutoFlush = true;
+            s_writer = new LogFile(Path.Combine(directory, applicationName + ".log"));
             Log(applicationName + " started");
         }
 
@@ -34,11 +34,35 @@ namespace ATSIICore.Diagnostics
 
         private static void Log(String text)
         {
-            lock (typeof(ATSIIScanLogger))
-            {
-                if (s_writer != null)
-                    s_writer.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + text);
-            }
+            LogFile writer = s_writer;
+            if (writer != null)
+                writer.Write(text);
+        }
+    }
+}
+
+namespace AlraLio.Utility.Logging
+{
+    /// <summary>A log file that is appended to, one time-stamped line per entry.</summary>
+    public class LogFile : IDisposable
+    {
+        private readonly StreamWriter m_writer;
+
+        public LogFile(String path)
+        {
+            m_writer = new StreamWriter(path, true);
+            m_writer.AutoFlush = true;
+        }
+
+        public void Write(String text)
+        {
+            lock (m_writer)
+                m_writer.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + text);
+        }
+
+        public void Dispose()
+        {
+            m_writer.Dispose();
         }
     }
 }
