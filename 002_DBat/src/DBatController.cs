@@ -458,6 +458,8 @@ namespace DBat
                 m_archiveModel.ArchivePath = m_sqlServerModel.GetRootDirectory() + @"\BACKUP\";
                 m_archiveModel.SetConnection(m_jobConnection);
                 this.m_archiveLauncher.Launch(this.m_frmDBat);
+                // Archived jobs have left the job database, so the jobs panel is read again.
+                m_controlProjectsController.RefreshProject();
             }
             catch (Exception e) { m_shower.PopupErrorMessageBox(e); }
         }
