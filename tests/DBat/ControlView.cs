@@ -12,6 +12,8 @@ namespace Tests.DBatJobs
 
         public UserControllManageJobsView(DBat.UserControllManageJobs control) { m_control = control; }
 
+        public DBat.UserControllManageJobs Control { get { return m_control; } }
+
         public String[] Projects { get { return m_control.ProjectsList.Items.Cast<object>().Select(o => o.ToString()).ToArray(); } }
         public String[] Jobs { get { return m_control.JobsList.Items.Cast<object>().Select(o => o.ToString()).ToArray(); } }
 
