@@ -368,7 +368,11 @@ namespace DBat
                 // Authentication comes first; if it fails or the instance is not the default one,
                 // Connect returns and the finally block resets the cursor.
                 if (!Authenticate(strServerName, service))
+                {
+                    // A refused password leaves no job connection open.
+                    CloseATSIIConnection();
                     return;
+                }
                 // Projects and jobs are loaded before the wait cursor is set, so any password
                 // dialog or list fill happens with the normal cursor.
                 InitProjectsAndJobsFromDB();

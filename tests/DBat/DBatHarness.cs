@@ -82,6 +82,23 @@ namespace Tests.DBatJobs
             Application.DoEvents();
         }
 
+        /// <summary>Hands the next modal form that opens (a dialog the operator answers) to answer.</summary>
+        public static void WhenModal(Action<Form> answer)
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                    if (form.Modal)
+                    {
+                        timer.Dispose();
+                        answer(form);
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+
         public void ScanAndConnect()
         {
             Get<ComboBox>("m_cbServer").Text = Server;

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -50,6 +51,38 @@ namespace Tests.DBatJobs
                 UserControllManageJobsView jobs = new UserControllManageJobsView(dbat.Form.GetControlListBox());
                 Assert.Equal(new[] { "Brochures", "Packaging" }, jobs.Projects);
                 Assert.Equal(new[] { "Spring catalogue", "Summer flyer" }, jobs.Jobs);
+            }
+        }
+
+        static void EnterPassword(String password)
+        {
+            DBatHarness.WhenModal(dlg =>
+            {
+                dlg.Controls.OfType<TextBox>().First().Text = password;
+                dlg.AcceptButton.PerformClick();
+            });
+        }
+
+        [Fact]
+        public void D3_ASetPasswordIsAskedForAndOnlyTheRightOneConnects()
+        {
+            using (DBatHarness dbat = new DBatHarness())
+            {
+                dbat.ResetJobDatabase(true);
+                using (var job = new System.Data.SqlClient.SqlConnection(
+                    ATSIICore.ATSIIAppsHelper.CreateConnectionString(DBatHarness.Server + @"\ATSII")))
+                {
+                    job.Open();
+                    DBatHarness.Run(job, "INSERT INTO DatabasePassword (Password) VALUES (@p)", c => c.Parameters.AddWithValue("@p", "s3cret"));
+                }
+                EnterPassword("wrong");
+                dbat.ScanAndConnect();
+                Assert.Equal(new[] { "error: The password is incorrect." }, dbat.Shower.Messages);
+                Assert.False(dbat.Form.JobsPanelEnabled);
+                EnterPassword("s3cret");
+                dbat.Click("m_btnConnect");
+                Assert.Single(dbat.Shower.Messages);
+                Assert.True(dbat.Form.JobsPanelEnabled);
             }
         }
 
@@ -136,6 +169,24 @@ namespace Tests.DBatJobs
                 dbat.Click("m_btnRemoveUser");
                 Assert.DoesNotContain(root, logins.Items.Cast());
                 Assert.False(dbat.Get<Button>("m_btnRemoveUser").Enabled);
+            }
+        }
+
+        [Fact]
+        public void D10_HelpShowsTheProgramsPage()
+        {
+            using (DBatHarness dbat = new DBatHarness())
+            {
+                String title = null, text = null;
+                DBatHarness.WhenModal(help =>
+                {
+                    title = help.Text;
+                    text = help.Controls[0].Text;
+                    help.Close();
+                });
+                dbat.Click("m_btnHelp");
+                Assert.Equal("DAT.htm", title);
+                Assert.StartsWith("Database Administration", text);
             }
         }
 

@@ -13,18 +13,12 @@ namespace Tests.DBatJobs
         /// <summary>Answers the next file dialog with path, as the operator would.</summary>
         static void AnswerFileDialog(String path)
         {
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
+            DBatHarness.WhenModal(dlg =>
             {
-                Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
-                if (dlg == null)
-                    return;
-                timer.Dispose();
                 dlg.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown
                     && c.GetType() == typeof(ComboBox)).Text = path;
                 dlg.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
-            };
-            timer.Start();
+            });
         }
 
         static void Click(UserControllManageJobsView view, String button)
