@@ -52,12 +52,7 @@ namespace Tests.DBatJobs
             using (DBatHarness dbat = new DBatHarness())
             {
                 dbat.ResetJobDatabase(false);
-                using (var job = new System.Data.SqlClient.SqlConnection(
-                    ATSIICore.ATSIIAppsHelper.CreateConnectionString(DBatHarness.Server + @"\ATSII")))
-                {
-                    job.Open();
-                    DBatHarness.Run(job, "UPDATE DatabaseVersion SET Version = @v", c => c.Parameters.AddWithValue("@v", 1));
-                }
+                DBatHarness.RunOnJobDatabase("UPDATE DatabaseVersion SET Version = @v", c => c.Parameters.AddWithValue("@v", 1));
                 dbat.ScanAndConnect();
                 Assert.False(dbat.Form.ArchiveEnabled);
                 Assert.False(dbat.Get<Button>("m_btnBackup").Enabled);

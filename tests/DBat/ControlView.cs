@@ -20,7 +20,12 @@ namespace Tests.DBatJobs
         public void DeleteFirstProject()
         {
             m_control.ProjectsList.SelectedIndex = 0;
-            Field<Button>(m_control, "m_btnDeleteProject").PerformClick();
+            Click("m_btnDeleteProject");
+        }
+
+        public void Click(String button)
+        {
+            Field<Button>(m_control, button).PerformClick();
             Application.DoEvents();
         }
 

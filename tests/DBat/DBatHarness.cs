@@ -120,12 +120,18 @@ namespace Tests.DBatJobs
                 try { Run(master, "DROP DATABASE [JobDatabase]", null); } catch (SqlException) { }
                 Run(master, "CREATE DATABASE [JobDatabase]", null);
             }
+            RunOnJobDatabase(File.ReadAllText(Path.Combine(root, "JobDatabase.sql")), null);
+            if (withExamples)
+                RunOnJobDatabase(File.ReadAllText(Path.Combine(root, "ExampleJobs.sql")), null);
+        }
+
+        /// <summary>Runs one statement on the stand-in's job database.</summary>
+        public static void RunOnJobDatabase(String sql, Action<SqlCommand> parameters)
+        {
             using (SqlConnection job = new SqlConnection(ATSIIAppsHelper.CreateConnectionString(Server + @"\ATSII")))
             {
                 job.Open();
-                Run(job, File.ReadAllText(Path.Combine(root, "JobDatabase.sql")), null);
-                if (withExamples)
-                    Run(job, File.ReadAllText(Path.Combine(root, "ExampleJobs.sql")), null);
+                Run(job, sql, parameters);
             }
         }
 

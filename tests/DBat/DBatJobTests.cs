@@ -69,12 +69,7 @@ namespace Tests.DBatJobs
             using (DBatHarness dbat = new DBatHarness())
             {
                 dbat.ResetJobDatabase(true);
-                using (var job = new System.Data.SqlClient.SqlConnection(
-                    ATSIICore.ATSIIAppsHelper.CreateConnectionString(DBatHarness.Server + @"\ATSII")))
-                {
-                    job.Open();
-                    DBatHarness.Run(job, "INSERT INTO DatabasePassword (Password) VALUES (@p)", c => c.Parameters.AddWithValue("@p", "s3cret"));
-                }
+                DBatHarness.RunOnJobDatabase("INSERT INTO DatabasePassword (Password) VALUES (@p)", c => c.Parameters.AddWithValue("@p", "s3cret"));
                 EnterPassword("wrong");
                 dbat.ScanAndConnect();
                 Assert.Equal(new[] { "error: The password is incorrect." }, dbat.Shower.Messages);

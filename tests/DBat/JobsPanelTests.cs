@@ -21,12 +21,6 @@ namespace Tests.DBatJobs
             });
         }
 
-        static void Click(UserControllManageJobsView view, String button)
-        {
-            UserControllManageJobsView.Field<Button>(view.Control, button).PerformClick();
-            Application.DoEvents();
-        }
-
         [Fact]
         public void D9_SelectingAProjectListsItsJobsAndTheButtonsFollowTheSelection()
         {
@@ -52,11 +46,11 @@ namespace Tests.DBatJobs
                 dbat.ScanAndConnect();
                 UserControllManageJobsView jobs = new UserControllManageJobsView(dbat.Form.GetControlListBox());
                 jobs.Control.JobsList.SelectedIndex = 0;
-                Click(jobs, "m_btnDeleteJobs");
+                jobs.Click("m_btnDeleteJobs");
                 Assert.Equal("Delete the 1 selected jobs?", dbat.Shower.Last);
                 Assert.Equal(2, jobs.Jobs.Length);
                 dbat.Shower.Answers.Enqueue(true);
-                Click(jobs, "m_btnDeleteJobs");
+                jobs.Click("m_btnDeleteJobs");
                 Assert.Equal(new[] { "Summer flyer" }, jobs.Jobs);
                 jobs.Control.ProjectsList.SelectedIndex = 1;
                 jobs.Control.ProjectsList.SelectedIndex = 0;
@@ -78,21 +72,21 @@ namespace Tests.DBatJobs
                 jobs.Control.JobsList.SelectedIndices.Add(0);
                 jobs.Control.JobsList.SelectedIndices.Add(1);
                 AnswerFileDialog(file);
-                Click(jobs, "m_btnExport");
+                jobs.Click("m_btnExport");
                 Assert.True(File.Exists(file));
                 Assert.Equal("Export complete", progress.Text);
                 jobs.Control.JobsList.SelectedIndices.Add(0);
                 jobs.Control.JobsList.SelectedIndices.Add(1);
                 dbat.Shower.Answers.Enqueue(true);
-                Click(jobs, "m_btnDeleteJobs");
+                jobs.Click("m_btnDeleteJobs");
                 Assert.Empty(jobs.Jobs);
                 AnswerFileDialog(file);
-                Click(jobs, "m_btnImport");
+                jobs.Click("m_btnImport");
                 Assert.Equal("Import complete", progress.Text);
                 Assert.Equal(new[] { "Spring catalogue", "Summer flyer" }, jobs.Jobs);
                 File.WriteAllText(file, "not an export");
                 AnswerFileDialog(file);
-                Click(jobs, "m_btnImport");
+                jobs.Click("m_btnImport");
                 Assert.Equal("error: The file is not a job export.", dbat.Shower.Last);
                 Assert.Equal(new[] { "Spring catalogue", "Summer flyer" }, jobs.Jobs);
             }
