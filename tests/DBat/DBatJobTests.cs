@@ -92,9 +92,13 @@ namespace Tests.DBatJobs
                 dbat.Click("m_btnBackup");
                 dbat.Click("m_btnBackup");
                 Assert.Equal("Backup of remote file [job1.bak] was aborted by the user.", dbat.Shower.Last);
+                Label progress = UserControllManageJobsView.Field<Label>(dbat.Form.UserControlPercentComplete, "m_lblMessage");
+                String shown = null;
+                dbat.Progress.ePercentComplete += (text, percent) => { if (percent > 0) shown = progress.Text; };
                 dbat.Shower.Answers.Enqueue(true);
                 dbat.Click("m_btnBackup");
                 Assert.Equal("Successful backup to remote file [job1.bak]", dbat.Shower.Last);
+                Assert.Equal("100 percent backed up.", shown);
                 Assert.Equal("job1.bak", dbat.Get<ComboBox>("m_cbBackupFile").SelectedItem);
                 Assert.Equal("job1.bak", dbat.Settings.GetRemoteFileName());
             }

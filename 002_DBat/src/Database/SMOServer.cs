@@ -184,11 +184,14 @@ namespace AlraLio.Utility.Database
         /// </summary>
         private void OnInfoMessage(object sender, SqlInfoMessageEventArgs e)
         {
-            Match match = Regex.Match(e.Message, @"(\d+) percent processed");
-            if (m_strProgressFormat != null && match.Success)
+            foreach (SqlError error in e.Errors)
             {
-                int percent = Int32.Parse(match.Groups[1].Value);
-                m_pcModel.SetPercentComplete(String.Format(m_strProgressFormat, percent), percent);
+                Match match = Regex.Match(error.Message, @"(\d+) percent processed");
+                if (m_strProgressFormat != null && match.Success)
+                {
+                    int percent = Int32.Parse(match.Groups[1].Value);
+                    m_pcModel.SetPercentComplete(String.Format(m_strProgressFormat, percent), percent);
+                }
             }
         }
 
