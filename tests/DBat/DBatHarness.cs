@@ -76,6 +76,12 @@ namespace Tests.DBatJobs
             return (T)typeof(FrmDBat).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
         }
 
+        /// <summary>The message line of the progress display.</summary>
+        public Label ProgressText
+        {
+            get { return UserControllManageJobsView.Field<Label>(Form.UserControlPercentComplete, "m_lblMessage"); }
+        }
+
         public void Click(String button)
         {
             Get<Button>(button).PerformClick();

@@ -92,7 +92,7 @@ namespace Tests.DBatJobs
                 dbat.Click("m_btnBackup");
                 dbat.Click("m_btnBackup");
                 Assert.Equal("Backup of remote file [job1.bak] was aborted by the user.", dbat.Shower.Last);
-                Label progress = UserControllManageJobsView.Field<Label>(dbat.Form.UserControlPercentComplete, "m_lblMessage");
+                Label progress = dbat.ProgressText;
                 String shown = null;
                 dbat.Progress.ePercentComplete += (text, percent) => { if (percent > 0) shown = progress.Text; };
                 dbat.Shower.Answers.Enqueue(true);
@@ -195,7 +195,7 @@ namespace Tests.DBatJobs
             using (DBatHarness dbat = new DBatHarness())
             {
                 ProgressBar bar = UserControllManageJobsView.Field<ProgressBar>(dbat.Form.UserControlPercentComplete, "m_progressBar");
-                Label text = UserControllManageJobsView.Field<Label>(dbat.Form.UserControlPercentComplete, "m_lblMessage");
+                Label text = dbat.ProgressText;
                 dbat.Progress.SetPercentComplete("30 percent processed, backed up", 30);
                 Assert.Equal(30, bar.Value);
                 Assert.Equal("30 percent backed up.", text.Text);

@@ -68,7 +68,7 @@ namespace Tests.DBatJobs
                 Directory.CreateDirectory(dbat.Folder);
                 String file = Path.Combine(dbat.Folder, "jobs.txt");
                 UserControllManageJobsView jobs = new UserControllManageJobsView(dbat.Form.GetControlListBox());
-                Label progress = UserControllManageJobsView.Field<Label>(dbat.Form.UserControlPercentComplete, "m_lblMessage");
+                Label progress = dbat.ProgressText;
                 jobs.Control.JobsList.SelectedIndices.Add(0);
                 jobs.Control.JobsList.SelectedIndices.Add(1);
                 AnswerFileDialog(file);
