@@ -42,7 +42,14 @@ namespace ProfileLibraryMPL
 
         public AItemBlackGenerationCurve GetCurveType()
         {
-            return new ItemBlackGenerationCurveHeavy();
+            switch (m_mgBlackGeneration)
+            {
+                case ProxyPort.mgBlackGeneration.MG_NONE: return new ItemBlackGenerationCurveNone();
+                case ProxyPort.mgBlackGeneration.MG_LIGHT: return new ItemBlackGenerationCurveLight();
+                case ProxyPort.mgBlackGeneration.MG_MEDIUM: return new ItemBlackGenerationCurveMedium();
+                case ProxyPort.mgBlackGeneration.MG_UCR: return new ItemBlackGenerationCurveUCR();
+                default: return new ItemBlackGenerationCurveHeavy();
+            }
         }
     }
 

@@ -54,6 +54,7 @@ namespace ProfileLibraryMPL
             PnlProfilerSystemOptions pSystemOption = new PnlProfilerSystemOptions();
             PnlProfileFileOptions pFileOption = new PnlProfileFileOptions();
             PnlFileSave pFileSave = new PnlFileSave();
+            pFileSave.InvalidProfileName += new EventHandler(pFileSave_InvalidProfileName);
 
             // For each panel, its current location is saved as the original before Scale is called
             // on it.

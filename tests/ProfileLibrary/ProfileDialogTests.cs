@@ -41,6 +41,12 @@ namespace Tests.ProfileLibrary
                 Control[] tabs = dlg.GetProfileSettingsTab().Cast<Control>().ToArray();
                 Assert.Equal(new[] { typeof(PnlFileSave), typeof(PnlProfileFileOptions), typeof(PnlProfilerSystemOptions) }, tabs.Select(t => t.GetType()));
                 Assert.Equal(new[] { true, false, false }, tabs.Select(t => t.Visible));
+                int invalid = 0;
+                dlg.eInvalidFileName += delegate { invalid++; };
+                TextBox name = tabs[0].Controls.OfType<TextBox>().Single();
+                name.Text = "proof";
+                name.Text = "a/b";
+                Assert.Equal(1, invalid);
             }
         }
 

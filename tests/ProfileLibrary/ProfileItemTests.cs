@@ -44,6 +44,7 @@ namespace Tests.ProfileLibrary
             Assert.Equal(mgIccVersion.MG_ICCVERSION_4, new ItemICCVersion4().GetICCVersionNumber());
             Assert.Equal("Light", new ItemBlackGenerationCurveLight().ToString());
             Assert.Equal(mgBlackGeneration.MG_LIGHT, new ItemBlackGenerationCurveLight().GetBlackGenerationCurve());
+            Assert.IsType<ItemBlackGenerationCurveLight>(new AItemBlackGenerationCurve(mgBlackGeneration.MG_LIGHT, "Light").GetCurveType());
             Assert.Equal("GCR", new ItemBlackGenerationTypeGCR().ToString());
             Assert.Equal(eBlackGenerationType.eGCR, new ItemBlackGenerationTypeGCR().GetBlackGenerationType());
         }

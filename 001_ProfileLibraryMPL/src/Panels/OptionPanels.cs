@@ -4,6 +4,7 @@
  */
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using AlraLio.UI.Enums;
 using AlraLio.UI.Scalable.Control;
@@ -100,14 +101,31 @@ namespace ProfileLibraryMPL
         }
     }
 
-    /// <summary>Profile options: the ICC version the profile is saved as.</summary>
+    /// <summary>
+    /// Profile options: the ICC version the profile is saved as, and the profile's name, which
+    /// raises InvalidProfileName when it is given a character a file name cannot hold.
+    /// </summary>
     public class PnlFileSave : PnlOptionLists
     {
         private readonly CtrlScalableListBox m_lbVersion;
+        private readonly TextBox m_tbProfileName = new TextBox();
+
+        public event EventHandler InvalidProfileName;
 
         public PnlFileSave()
         {
             m_lbVersion = AddOptionList("ICC Version", new object[] { new ItemICCVersion2(), new ItemICCVersion4() });
+            Label title = new Label();
+            title.SetBounds(440, 16, 400, 24);
+            title.Text = ResourceBundleProfilerMPL.GetResourceBundleProfilerMPL().GetString("Profile Name");
+            Controls.Add(title);
+            m_tbProfileName.SetBounds(440, 44, 400, 24);
+            m_tbProfileName.TextChanged += delegate
+            {
+                if (m_tbProfileName.Text.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 && InvalidProfileName != null)
+                    InvalidProfileName(this, EventArgs.Empty);
+            };
+            Controls.Add(m_tbProfileName);
         }
 
         public AItemICCVersion GetSelectedICCVersion()
