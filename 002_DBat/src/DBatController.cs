@@ -573,8 +573,9 @@ namespace DBat
 
         private void Backup(String strRemoteFileName)
 		{
-			// The protected name is rejected before the form is disabled or the name validated.
-			if ("DefaultDatabase.bak".Equals(strRemoteFileName))
+			// The protected name is rejected, trimmed and in any letter case, before the form is
+			// disabled or the name validated.
+			if ("DefaultDatabase.bak".Equals(strRemoteFileName == null ? null : strRemoteFileName.Trim(), StringComparison.OrdinalIgnoreCase))
 			{
                 m_shower.PopupMessageBox(String.Format(ResourceBundleDBat.GetResourceBundle().GetString(
 					"Backup file [{0}] is protected and cannot be used to create a new backup of the database."+

@@ -59,6 +59,7 @@ namespace DBat
 				ATSIIAppsHelper.LoadCultureSettings(ini);
 
                 DBatShower shower;
+				Application.EnableVisualStyles(); 
 				FrmDBat dBat = new FrmDBat();
                 shower = new DBatShower(dBat);				
 				PercentComplete.PercentCompleteModel pcModel = new PercentComplete.PercentCompleteModel();
@@ -84,7 +85,6 @@ namespace DBat
                     sqlServerModel, serverInformation, helpEvent, archiveModel, archiveLauncher,
                     userSettings, ApplicationLoader.IsCapricorn(applicationTypeModel));
 				
-				Application.EnableVisualStyles(); 
 				Application.DoEvents();
 				Application.Run(dBat);
 			}

@@ -2,8 +2,11 @@
 // stand-in. Tests share the stand-in's job database, so they run one after another.
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -74,6 +77,7 @@ namespace Tests.DBatJobs
                 dbat.ScanAndConnect();
                 Assert.Equal(new[] { "error: The password is incorrect." }, dbat.Shower.Messages);
                 Assert.False(dbat.Form.JobsPanelEnabled);
+                Assert.Equal(ConnectionState.Closed, ((SqlConnection)typeof(DBat.DBatController).GetField("m_jobConnection", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dbat.Controller)).State);
                 EnterPassword("s3cret");
                 dbat.Click("m_btnConnect");
                 Assert.Single(dbat.Shower.Messages);
