@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -77,7 +76,7 @@ namespace Tests.DBatJobs
                 dbat.ScanAndConnect();
                 Assert.Equal(new[] { "error: The password is incorrect." }, dbat.Shower.Messages);
                 Assert.False(dbat.Form.JobsPanelEnabled);
-                Assert.Equal(ConnectionState.Closed, ((SqlConnection)typeof(DBat.DBatController).GetField("m_jobConnection", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dbat.Controller)).State);
+                Assert.Equal(ConnectionState.Closed, UserControllManageJobsView.Field<SqlConnection>(dbat.Controller, "m_jobConnection").State);
                 EnterPassword("s3cret");
                 dbat.Click("m_btnConnect");
                 Assert.Single(dbat.Shower.Messages);
