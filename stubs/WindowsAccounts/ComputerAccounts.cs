@@ -2,7 +2,7 @@
  * Stand-in for listing a Windows computer's user accounts, which needs Windows. It answers for
  * this computer only, from its own user accounts (/etc/passwd: accounts with a login shell), as
  * COMPUTER\name; any other computer is reported as not found, as Windows does for an unreachable
- * one. Compiled into DBat (see 002_DBat/DBat.csproj).
+ * one. Compiled into DBat (see DBat/DBat.csproj).
  */
 using System;
 using System.Collections.Generic;

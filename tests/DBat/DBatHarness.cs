@@ -119,7 +119,7 @@ namespace Tests.DBatJobs
         /// </summary>
         public void ResetJobDatabase(bool withExamples)
         {
-            String root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "002_DBat", "sql");
+            String root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "DBat", "sql");
             using (SqlConnection master = new SqlConnection(ATSIIAppsHelper.CreateConnectionString(Server + @"\ATSII", "master")))
             {
                 master.Open();
