@@ -227,21 +227,21 @@ namespace DBat
             // non-default instance.
             if (!IsATSIIConnectionPresent())
                 return false;
-            bool flag = false;
+            bool opened = false;
             try
             {
                 // An already open connection counts as success, so nested start events do not
                 // reopen it.
                 if (m_jobConnection.State != System.Data.ConnectionState.Open)
                     m_jobConnection.Open();
-                flag = true;
+                opened = true;
             }
             catch (System.Exception e)
             {
-                // Open failures are shown here and reported as false; callers only see the flag.
+                // Open failures are shown here and reported as false; callers only see the result.
                 m_shower.PopupErrorMessageBox(e);
             }
-            return flag;
+            return opened;
         }
 
         private void CloseATSIIConnection()
@@ -436,21 +436,21 @@ namespace DBat
         private void ResetGuiForAutoArchive()
         {
             CheckAndOpenATSIIConnection();
-            bool connectionSuccess;
+            bool canAutoArchive;
             try
             {
                 m_archiveModel.SetConnection(m_jobConnection);
                 // Both the archive and backup buttons follow CanAutoArchiveBePerformed; the
                 // connection is closed in finally even if the check throws.
-                connectionSuccess = m_archiveModel.CanAutoArchiveBePerformed;
+                canAutoArchive = m_archiveModel.CanAutoArchiveBePerformed;
             }
             finally
             {
                 CloseATSIIConnection();
             }
 
-            m_frmDBat.ArchiveEnabled = connectionSuccess;
-            m_frmDBat.BackUpButtonEnabled = connectionSuccess;
+            m_frmDBat.ArchiveEnabled = canAutoArchive;
+            m_frmDBat.BackUpButtonEnabled = canAutoArchive;
         }
 
         private void Archive()
@@ -647,7 +647,7 @@ namespace DBat
 					throw new System.IO.FileNotFoundException(ResourceBundleDBat.GetResourceBundle().GetString
                         ("File does not exist. Please select a new one"));
 				
-				Boolean opt = m_shower.PopupYesNoMessageBox(String.Format(ResourceBundleDBat.GetResourceBundle().GetString(
+				Boolean confirmed = m_shower.PopupYesNoMessageBox(String.Format(ResourceBundleDBat.GetResourceBundle().GetString(
 					"The restore operation will cause all data in the current database to be lost and replaced by [{0}]." +
 					"  Please make sure that all other applications are closed" +
 					" before continuing with the restore." +
@@ -656,7 +656,7 @@ namespace DBat
 
 				// Declining returns inside the try, so the finally block still re-enables the form
 				// and rechecks archive availability.
-				if (!opt)
+				if (!confirmed)
 					return;
 
 				// Close the current connection to the database.  This will
@@ -696,8 +696,8 @@ namespace DBat
                 // A COM error with the open-connection code is wrapped in a message telling the
                 // operator to close other applications; the original exception is kept as the
                 // inner exception.
-                if ((e as System.Runtime.InteropServices.COMException)
-                    != null && ((System.Runtime.InteropServices.COMException)e).ErrorCode
+                if (e is System.Runtime.InteropServices.COMException
+                    && ((System.Runtime.InteropServices.COMException)e).ErrorCode
                         == OPEN_CONNECTION_DETECTED_ERROR_CODE)
                 {
                     e = new ApplicationException(ResourceBundleDBat.GetResourceBundle().GetString

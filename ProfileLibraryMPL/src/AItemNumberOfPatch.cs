@@ -26,11 +26,11 @@ namespace ProfileLibraryMPL
         /// NumberOfPatches.
         /// </summary>
         protected AItemNumberOfPatch(mgOutputTargetType eMgOutputTargetType, String strDescription
-                                        , bool bAlralioPactch)
+                                        , bool bAlralioPatchSet)
         {
             m_mgOutputTargetType = eMgOutputTargetType;
             m_strDescription = strDescription;
-            AlralioPatchSet = bAlralioPactch;
+            AlralioPatchSet = bAlralioPatchSet;
             // The subtype starts as -1. The 5-color set never assigns one and keeps it, and the
             // ECI and IT8.7 sets set -1 again explicitly.
             m_mgOutputTargetSubType = (mgOutputTargetSubtype)(-1);
@@ -44,10 +44,10 @@ namespace ProfileLibraryMPL
             if (AlralioPatchSet)
             {
                 StringBuilder strBuilder = new StringBuilder();
-                strBuilder.Append(m_iNumberPatches).ToString();
+                strBuilder.Append(m_iNumberPatches);
                 strBuilder.Append(" ");
                 strBuilder.Append(ResourceBundleProfilerMPL.GetResourceBundleProfilerMPL().GetString("Patches"));
-                return strBuilder.ToString(0,strBuilder.Length);
+                return strBuilder.ToString();
             }
 
             // Non-flagged sets show the description, such as "IT8.7/3", because their patch count
@@ -103,17 +103,17 @@ namespace ProfileLibraryMPL
         /// </summary>
         public override bool Equals(Object obj)
         {
-            AItemNumberOfPatch Object = obj as AItemNumberOfPatch;
+            AItemNumberOfPatch other = obj as AItemNumberOfPatch;
 
-            if (Object == null)
+            if (other == null)
                 return false;
-            if (Object.m_mgOutputTargetType != this.m_mgOutputTargetType)
+            if (other.m_mgOutputTargetType != this.m_mgOutputTargetType)
                 return false;
-            if (Object.m_mgOutputTargetSubType != this.m_mgOutputTargetSubType)
+            if (other.m_mgOutputTargetSubType != this.m_mgOutputTargetSubType)
                 return false;
-            if (Object.m_iNumberPatches != this.m_iNumberPatches)
+            if (other.m_iNumberPatches != this.m_iNumberPatches)
                 return false;
-            if (Object.m_bIsAlralioPatchSet != this.m_bIsAlralioPatchSet)
+            if (other.m_bIsAlralioPatchSet != this.m_bIsAlralioPatchSet)
                 return false;
 
             return true;

@@ -63,10 +63,9 @@ namespace ProfileLibraryMPL
 			// Index 0 is the Ink Controls panel, since it was added first.
 			scalableTabbedPanel1.SelectTabPage(0);
 
-			IButtonControl bbutton = m_btnAdvancedOptionsOK as IButtonControl;
 			// As the form's AcceptButton, the OK button is clicked when Enter is pressed, so Enter
 			// also raises the accept event.
-			AcceptButton = bbutton;
+			AcceptButton = m_btnAdvancedOptionsOK;
 
 
 		}

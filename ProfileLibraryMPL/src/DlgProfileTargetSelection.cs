@@ -42,11 +42,11 @@ namespace ProfileLibraryMPL
 			m_lbColorTarget.ListBoxTitle=ResourceBundleProfilerMPL.GetResourceBundleProfilerMPL().GetString("PROFILE CHART");
             this.TitleText = ResourceBundleProfilerMPL.GetResourceBundleProfilerMPL().GetString("CHART");
 
-            AlraLio.Help.UI.HelpEvent HEvent = HelpHelper.CreateHelpEventWithOutApplicationName(this.GetType(), this, @"JobTypeEditor\JTE_Editor_Profile_Target.htm");
+            AlraLio.Help.UI.HelpEvent helpEvent = HelpHelper.CreateHelpEventWithOutApplicationName(this.GetType(), this, @"JobTypeEditor\JTE_Editor_Profile_Target.htm");
 
             // The base class raises eOnHelpEvent, and this handler then shows the help page named
             // above for this dialog.
-            base.eOnHelpEvent += new OnHelpEvent(HEvent.DisplayHelpDialog);
+            base.eOnHelpEvent += new OnHelpEvent(helpEvent.DisplayHelpDialog);
 
 		}
 
