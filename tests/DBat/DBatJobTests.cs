@@ -15,7 +15,7 @@ namespace Tests.DBatJobs
     public class DBatJobTests
     {
         [Fact]
-        public void D1_StartEnablesOnlyTheServerPanelWithTheSavedServer()
+        public void StartEnablesOnlyTheServerPanelWithTheSavedServer()
         {
             using (DBatHarness dbat = new DBatHarness())
             {
@@ -26,7 +26,7 @@ namespace Tests.DBatJobs
         }
 
         [Fact]
-        public void D2_ScanListsTheInstancesAndLocksTheServerPanel()
+        public void ScanListsTheInstancesAndLocksTheServerPanel()
         {
             using (DBatHarness dbat = new DBatHarness())
             {
@@ -41,7 +41,7 @@ namespace Tests.DBatJobs
         }
 
         [Fact]
-        public void D3_ConnectFillsBackupPathLoginsProjectsAndJobs()
+        public void ConnectFillsBackupPathLoginsProjectsAndJobs()
         {
             using (DBatHarness dbat = new DBatHarness())
             {
@@ -66,7 +66,7 @@ namespace Tests.DBatJobs
         }
 
         [Fact]
-        public void D3_ASetPasswordIsAskedForAndOnlyTheRightOneConnects()
+        public void ASetPasswordIsAskedForAndOnlyTheRightOneConnects()
         {
             using (DBatHarness dbat = new DBatHarness())
             {
@@ -85,7 +85,7 @@ namespace Tests.DBatJobs
         }
 
         [Fact]
-        public void D4_BackupWritesTheFileAndAsksBeforeOverwriting()
+        public void BackupWritesTheFileAndAsksBeforeOverwriting()
         {
             using (DBatHarness dbat = new DBatHarness())
             {
@@ -108,7 +108,7 @@ namespace Tests.DBatJobs
         }
 
         [Fact]
-        public void D4_BackupRefusesProtectedAndMalformedNames()
+        public void BackupRefusesProtectedAndMalformedNames()
         {
             using (DBatHarness dbat = new DBatHarness())
             {
@@ -127,7 +127,7 @@ namespace Tests.DBatJobs
         }
 
         [Fact]
-        public void D5_RestoreBringsBackTheDeletedProject()
+        public void RestoreBringsBackTheDeletedProject()
         {
             using (DBatHarness dbat = new DBatHarness())
             {
@@ -151,7 +151,7 @@ namespace Tests.DBatJobs
         }
 
         [Fact]
-        public void D6_D7_UsersCanBeListedAddedAndRemoved()
+        public void UsersCanBeListedAddedAndRemoved()
         {
             using (DBatHarness dbat = new DBatHarness())
             {
@@ -175,7 +175,7 @@ namespace Tests.DBatJobs
         }
 
         [Fact]
-        public void D10_HelpShowsTheProgramsPage()
+        public void HelpShowsTheProgramsPage()
         {
             using (DBatHarness dbat = new DBatHarness())
             {
@@ -193,7 +193,7 @@ namespace Tests.DBatJobs
         }
 
         [Fact]
-        public void D11_ProgressReachesTheControlAndResets()
+        public void ProgressReachesTheControlAndResets()
         {
             using (DBatHarness dbat = new DBatHarness())
             {
@@ -209,7 +209,7 @@ namespace Tests.DBatJobs
         }
 
         [Fact]
-        public void D12_CloseDisconnectsAndShowsNoError()
+        public void CloseDisconnectsAndShowsNoError()
         {
             using (DBatHarness dbat = new DBatHarness())
             {

@@ -22,7 +22,7 @@ namespace Tests.DBatJobs
         }
 
         [Fact]
-        public void D9_SelectingAProjectListsItsJobsAndTheButtonsFollowTheSelection()
+        public void SelectingAProjectListsItsJobsAndTheButtonsFollowTheSelection()
         {
             using (DBatHarness dbat = new DBatHarness())
             {
@@ -38,7 +38,7 @@ namespace Tests.DBatJobs
         }
 
         [Fact]
-        public void D9_DeletingTheSelectedJobAsksAndRemovesIt()
+        public void DeletingTheSelectedJobAsksAndRemovesIt()
         {
             using (DBatHarness dbat = new DBatHarness())
             {
@@ -59,7 +59,7 @@ namespace Tests.DBatJobs
         }
 
         [Fact]
-        public void D9_ExportedJobsComeBackOnImportAndAForeignFileChangesNothing()
+        public void ExportedJobsComeBackOnImportAndAForeignFileChangesNothing()
         {
             using (DBatHarness dbat = new DBatHarness())
             {

@@ -1,4 +1,4 @@
-// D1 as the program starts: DBat.exe writes its log, and a second start exits while the first runs.
+// As the program starts: DBat.exe writes its log, and a second start exits while the first runs.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -20,7 +20,7 @@ namespace Tests.DBatJobs
         }
 
         [Fact]
-        public void D1_TheProgramWritesItsLogAndASecondStartExits()
+        public void TheProgramWritesItsLogAndASecondStartExits()
         {
             String folder = Path.Combine(Path.GetTempPath(), "dbat-start-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);

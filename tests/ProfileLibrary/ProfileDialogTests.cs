@@ -1,4 +1,4 @@
-// L2-L4: the three profile dialogs, shown without blocking, driven through their buttons and list rows.
+// The three profile dialogs, shown without blocking, driven through their buttons and list rows.
 using System;
 using System.IO;
 using System.Linq;
@@ -34,7 +34,7 @@ namespace Tests.ProfileLibrary
         static T Shown<T>(T dlg) where T : Form { dlg.Show(); Application.DoEvents(); return dlg; }
 
         [Fact]
-        public void L2_SettingsOpenOnTheFirstOfThreeTabs()
+        public void SettingsOpenOnTheFirstOfThreeTabs()
         {
             using (DlgProfileSettings2 dlg = Shown(new DlgProfileSettings2()))
             {
@@ -51,7 +51,7 @@ namespace Tests.ProfileLibrary
         }
 
         [Fact]
-        public void L2_SaveClosesTheDialogAndThenRaisesTheSettingEvent()
+        public void SaveClosesTheDialogAndThenRaisesTheSettingEvent()
         {
             using (DlgProfileSettings2 dlg = Shown(new DlgProfileSettings2()))
             {
@@ -63,7 +63,7 @@ namespace Tests.ProfileLibrary
         }
 
         [Fact]
-        public void L2_AdvancedRaisesItsEventAndLeavesTheDialogOpen()
+        public void AdvancedRaisesItsEventAndLeavesTheDialogOpen()
         {
             using (DlgProfileSettings2 dlg = Shown(new DlgProfileSettings2()))
             {
@@ -76,7 +76,7 @@ namespace Tests.ProfileLibrary
         }
 
         [Fact]
-        public void L2_HelpShowsTheSettingsPage()
+        public void HelpShowsTheSettingsPage()
         {
             // xunit loads a shadow copy of the library, away from the Help folder built next to it.
             string page = "JTE_Editor_Profile_Settings.htm", dir = Path.Combine(Path.GetDirectoryName(typeof(DlgTemplate).Assembly.Location), "Help", "JobTypeEditor");
@@ -103,7 +103,7 @@ namespace Tests.ProfileLibrary
         }
 
         [Fact]
-        public void L3_AdvancedOptionsShowTheTwoPanelsTheGettersHandOver()
+        public void AdvancedOptionsShowTheTwoPanelsTheGettersHandOver()
         {
             using (DlgProfileAdvancedOptions dlg = Shown(new DlgProfileAdvancedOptions()))
             {
@@ -116,7 +116,7 @@ namespace Tests.ProfileLibrary
         }
 
         [Fact]
-        public void L3_OkRaisesAcceptWithTheUsersChoices()
+        public void OkRaisesAcceptWithTheUsersChoices()
         {
             using (DlgProfileAdvancedOptions dlg = Shown(new DlgProfileAdvancedOptions()))
             {
@@ -134,7 +134,7 @@ namespace Tests.ProfileLibrary
         static readonly ProfilingTargetItem[] Targets = Enumerable.Range(1, 8).Select(i => new ProfilingTargetItem(i, "Chart " + i)).ToArray();
 
         [Fact]
-        public void L4_InitDataListsTheTargetsAndSelectsTheGivenOne()
+        public void InitDataListsTheTargetsAndSelectsTheGivenOne()
         {
             using (DlgProfileTargetSelection dlg = Shown(new DlgProfileTargetSelection()))
             {
@@ -145,7 +145,7 @@ namespace Tests.ProfileLibrary
         }
 
         [Fact]
-        public void L4_NextRaisesSelectWithTheClickedTargetAndDisableRaisesDisable()
+        public void NextRaisesSelectWithTheClickedTargetAndDisableRaisesDisable()
         {
             using (DlgProfileTargetSelection dlg = Shown(new DlgProfileTargetSelection()))
             {
@@ -164,7 +164,7 @@ namespace Tests.ProfileLibrary
         }
 
         [Fact]
-        public void L4_EmptyTargetListLeavesNextDisabled()
+        public void EmptyTargetListLeavesNextDisabled()
         {
             using (DlgProfileTargetSelection dlg = Shown(new DlgProfileTargetSelection()))
             {

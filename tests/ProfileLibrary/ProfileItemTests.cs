@@ -1,4 +1,4 @@
-// L1: the option items give the label a list shows and the value the profiler reads.
+// The option items give the label a list shows and the value the profiler reads.
 using ATSIICore.Profiling;
 using ProfileLibraryMPL;
 using ProxyPort;
@@ -10,7 +10,7 @@ namespace Tests.ProfileLibrary
     public class ProfileItemTests
     {
         [Fact]
-        public void L1_ColorSpacesGiveInkCountsAndMaximumTotalInk()
+        public void ColorSpacesGiveInkCountsAndMaximumTotalInk()
         {
             AItemColorSpace cmyk = new ItemColorSpaceCMYK(), six = new ItemColorSpace6Colors(), eight = new ItemColorSpace8Colors();
             Assert.Equal("CMYK|MG_COLORSPACE_CMYK|4|0|400", Describe(cmyk));
@@ -24,7 +24,7 @@ namespace Tests.ProfileLibrary
         }
 
         [Fact]
-        public void L1_PatchSetsShowTheirSizeAndCompareByTargetTypeAndSubtype()
+        public void PatchSetsShowTheirSizeAndCompareByTargetTypeAndSubtype()
         {
             AItemNumberOfPatch p917 = new ItemNumberOfPatch917(), it8 = new ItemNumberOfPatchT87_3();
             Assert.Equal("917 Patches", p917.ToString());
@@ -38,7 +38,7 @@ namespace Tests.ProfileLibrary
         }
 
         [Fact]
-        public void L1_VersionAndBlackGenerationItemsPairLabelAndValue()
+        public void VersionAndBlackGenerationItemsPairLabelAndValue()
         {
             Assert.Equal("ICC Version 4", new ItemICCVersion4().ToString());
             Assert.Equal(mgIccVersion.MG_ICCVERSION_4, new ItemICCVersion4().GetICCVersionNumber());
